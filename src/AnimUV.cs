@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members, so it adds nothing to its object.
+/// </summary>
+public class AnimUV : MonoBehaviour
+{
+}
