@@ -120,6 +120,20 @@ public static class Cenas
 		return s;
 	}
 
+	public static CronometroHUD Relogio()
+	{
+		var crono = Novo<CronometroHUD>("CronometroHUD");
+		crono.clockRect = new Rect(128, 10, 64, 64);
+		crono.relogio = new CronometroHUD.cronometro();
+		crono.relogio.fatiaDir = Tex("fatiaDir");
+		crono.relogio.fatiaEsq = Tex("fatiaEsq");
+		crono.relogio.fundo = Tex("fundoRelogio");
+		crono.relogio.mascaraDireita = Tex("mascaraDireita");
+		crono.relogio.brilho = Tex("brilho");
+		crono.relogio.contorno = Tex("contorno");
+		return crono;
+	}
+
 	/// <summary>Where the level list puts row i's button, in GUI coordinates.</summary>
 	public static Vector2 Linha(SelecaoFases s, int i)
 	{
@@ -175,15 +189,7 @@ public static class Cenas
 		hud.SFX_derrota = new AudioClip("derrota");
 		hud.SFX_vitoria = new AudioClip("vitoria");
 
-		var crono = Novo<CronometroHUD>("CronometroHUD");
-		crono.clockRect = new Rect(128, 10, 64, 64);
-		crono.relogio = new CronometroHUD.cronometro();
-		crono.relogio.fatiaDir = Tex("fatiaDir");
-		crono.relogio.fatiaEsq = Tex("fatiaEsq");
-		crono.relogio.fundo = Tex("fundoRelogio");
-		crono.relogio.mascaraDireita = Tex("mascaraDireita");
-		crono.relogio.brilho = Tex("brilho");
-		crono.relogio.contorno = Tex("contorno");
+		Relogio();
 
 		var stats = Novo<Stats>("Stats");
 		stats.popupBG = Tex("resultado", 320, 480);

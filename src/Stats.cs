@@ -111,7 +111,7 @@ public class Stats : MonoBehaviour
 		// The total counts only objects still tagged "celular" at Awake, so collected items must
 		// not be destroyed before this runs.
 		dadosFase.totalCel = go.Length;
-		dadosFase.melhorTempo = PlayerPrefs.GetFloat("fase_"+BDLocal.IDFase+"_melhorTempo",0);
+		dadosFase.melhorTempo = PlayerPrefs.GetInt("fase_"+BDLocal.IDFase+"_melhorTempo",0);
 		dadosFase.melhorPonto = PlayerPrefs.GetInt("fase_"+BDLocal.IDFase+"_melhorPonto",0);
 	}
 
@@ -147,8 +147,7 @@ public class Stats : MonoBehaviour
 		PlayerPrefs.SetInt("fase_"+BDLocal.IDFase+"_celulares",dadosFase.celulares);
 		PlayerPrefs.SetInt("fase_"+BDLocal.IDFase+"_totalCelulares",dadosFase.totalCel);
 		PlayerPrefs.SetInt("fase_"+BDLocal.IDFase+"_chave",dadosFase.chave);
-		// Times are stored rounded up to whole seconds, but Awake reads the best time back with
-		// GetFloat while it is written here with SetInt.
+		// Times are stored rounded up to whole seconds.
 		PlayerPrefs.SetInt("fase_"+BDLocal.IDFase+"_tempo",Mathf.CeilToInt(dadosFase.tempo));
 		PlayerPrefs.SetInt("fase_"+BDLocal.IDFase+"_pontos",dadosFase.pontos);
 		PlayerPrefs.SetInt("fase_"+BDLocal.IDFase+"_melhorTempo",Mathf.CeilToInt(dadosFase.melhorTempo));

@@ -26,6 +26,22 @@ public abstract class Teste
 		Engine.Step();
 	}
 
+	/// <summary>Loads the stage and waits out its first seconds, until the runner answers the keys.</summary>
+	protected static PlayerControl Jogar(int fase = 1)
+	{
+		Carregar("FASE_" + fase);
+		Engine.Run(2.5f);
+		return Achar<PlayerControl>();
+	}
+
+	/// <summary>A collider with the tag and a sound of the tag's name, as obstacles and pickups have.</summary>
+	protected static Collider Objeto(string tag)
+	{
+		var c = Cenas.Novo<BoxCollider>(tag, tag);
+		Cenas.Som(c.gameObject, tag);
+		return c;
+	}
+
 	protected static T Achar<T>() where T : Object
 	{
 		return (T)Object.FindObjectOfType(typeof(T));
