@@ -4,6 +4,7 @@ using System;
 
 namespace UnityEngine
 {
+	// Controls are recorded with their style's background as the texture shown.
 	public static class GUI
 	{
 		public static Color color = Color.white;
@@ -11,12 +12,12 @@ namespace UnityEngine
 		public static int depth;
 		internal static bool usado;
 
-		public static void Label(Rect position, string text, GUIStyle style) { Engine.Mostrar("Label", text, position, null); }
+		public static void Label(Rect position, string text, GUIStyle style) { Engine.Mostrar("Label", text, position, style.normal.background); }
 
 		// True on the step the mouse button comes up inside it, for the first such control only.
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
-			Engine.Mostrar("Button", text, position, null);
+			Engine.Mostrar("Button", text, position, style.normal.background);
 			if (usado || !Input.GetMouseButtonUp(0) || !Dentro(position)) return false;
 			usado = true;
 			return true;
@@ -25,7 +26,7 @@ namespace UnityEngine
 		// True on each step the mouse button is held down inside it.
 		public static bool RepeatButton(Rect position, string text, GUIStyle style)
 		{
-			Engine.Mostrar("RepeatButton", text, position, null);
+			Engine.Mostrar("RepeatButton", text, position, style.normal.background);
 			return Engine.mousePreso && Dentro(position);
 		}
 
