@@ -244,7 +244,7 @@ namespace UnityEngine
 			set { localRotation = pai == null ? value : Quaternion.Inverse(pai.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value.x, value.y, value.z); } }
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
 		// Setting the parent keeps the world pose.
 		public Transform parent
