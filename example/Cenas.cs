@@ -59,6 +59,13 @@ public static class Cenas
 		return l;
 	}
 
+	static GameObject Musica()
+	{
+		GameObject b = Engine.Prefab("BGM");
+		Som(b, "musica");
+		return b;
+	}
+
 	static GUIText Titulo()
 	{
 		return Novo<GUIText>("Titulo");
@@ -70,8 +77,7 @@ public static class Cenas
 		var m = Novo<Menu>("Menu");
 		Som(m.gameObject, "musica");
 		m.titulo = Titulo();
-		m.BGM = Engine.Prefab("BGM");
-		Som(m.BGM, "musica");
+		m.BGM = Musica();
 		m.bgProfile_EN = Tex("perfil_EN");
 		m.bgProfile_PT = Tex("perfil_PT");
 		m.bgBlog_EN = Tex("blog_EN");
@@ -99,8 +105,7 @@ public static class Cenas
 		var s = Novo<SelecaoFases>("SelecaoFases");
 		Som(s.gameObject, "musica");
 		s.titulo = Titulo();
-		s.BGM = Engine.Prefab("BGM");
-		Som(s.BGM, "musica");
+		s.BGM = Musica();
 		s.sfxClick = new AudioClip("click");
 		s.botoesSelecao = new SelecaoFases.selecaoBot[11];
 		for (int i = 0; i < 11; i++) s.botoesSelecao[i] = new SelecaoFases.selecaoBot();

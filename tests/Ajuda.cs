@@ -42,6 +42,13 @@ public abstract class Teste
 		return c;
 	}
 
+	/// <summary>Steps until the condition holds, for at most some seconds; tells whether it holds.</summary>
+	protected static bool Ate(System.Func<bool> condicao, float segundos)
+	{
+		for (int i = 0; i < segundos * 60 && !condicao(); i++) Engine.Step();
+		return condicao();
+	}
+
 	protected static T Achar<T>() where T : Object
 	{
 		return (T)Object.FindObjectOfType(typeof(T));

@@ -26,12 +26,6 @@ public class GuardaTests : Teste
 		Engine.Step();
 	}
 
-	bool Esperar(string status, float segundos)
-	{
-		for (int i = 0; i < segundos * 60 && guarda.statusMovimento != status; i++) Engine.Step();
-		return guarda.statusMovimento == status;
-	}
-
 	[Fact]
 	public void Guard_whistles_as_it_starts_running_chases_in_its_zone_and_attacks_in_reach()
 	{
@@ -40,7 +34,7 @@ public class GuardaTests : Teste
 		Assert.Equal("Correndo", guarda.statusMovimento);
 		Assert.Equal(1, Engine.sounds.Count(s => s == "apito"));
 		Assert.True(guarda.modelo.enabled);
-		Assert.True(Esperar("Atacando", 5));
+		Assert.True(Ate(() => guarda.statusMovimento == "Atacando", 5));
 		Assert.InRange(Vector3.Distance(guarda.transform.position, jogador.transform.position), 0, 1.5f);
 		Engine.Step();
 		Assert.True(guarda.animation.IsPlaying("ataque"));
@@ -53,7 +47,7 @@ public class GuardaTests : Teste
 		Engine.Run(1.5f);
 		zona.SendMessage("OnTriggerExit", jogador);
 		Engine.Run(0.1f);
-		Assert.True(Esperar("Parado", 8));
+		Assert.True(Ate(() => guarda.statusMovimento == "Parado", 8));
 		Assert.InRange(Vector3.Distance(guarda.transform.position, zona.transform.position), 0, 0.5f);
 		Assert.Equal(180, guarda.transform.eulerAngles.y, 1);
 		Engine.Step();

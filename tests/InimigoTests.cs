@@ -25,12 +25,6 @@ public class InimigoTests : Teste
 		Engine.Step();
 	}
 
-	bool Esperar(string status, float segundos)
-	{
-		for (int i = 0; i < segundos * 60 && cao.statusMovimento != status; i++) Engine.Step();
-		return cao.statusMovimento == status;
-	}
-
 	[Fact]
 	public void Enemy_sleeps_when_its_timer_runs_out()
 	{
@@ -50,15 +44,15 @@ public class InimigoTests : Teste
 		Assert.False(cao.particula.emit);
 		Assert.Contains("correndo", Engine.sounds);
 		Assert.True(cao.transform.position.z > 0.3f);
-		Assert.True(Esperar("Atacando", 8));
+		Assert.True(Ate(() => cao.statusMovimento == "Atacando", 8));
 		Assert.InRange(Vector3.Distance(cao.transform.position, jogador.transform.position), 0, 1.5f);
 		Engine.Run(0.5f);
 		Assert.Equal("Atacando", cao.statusMovimento);
 
 		zona.SendMessage("OnTriggerExit", jogador);
-		Assert.True(Esperar("Parado", 10));
+		Assert.True(Ate(() => cao.statusMovimento == "Parado", 10));
 		Assert.InRange(Vector3.Distance(cao.transform.position, zona.transform.position), 0, 2);
-		Assert.True(Esperar("Dormindo", 4));
+		Assert.True(Ate(() => cao.statusMovimento == "Dormindo", 4));
 	}
 
 	[Fact]
