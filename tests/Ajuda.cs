@@ -42,6 +42,15 @@ public abstract class Teste
 		return c;
 	}
 
+	/// <summary>The stage data and a runner 6 units ahead, as the enemies' zones find them.</summary>
+	protected static CharacterController Corredor()
+	{
+		Cenas.Novo<DadosIngame>("DadosIngame").gameObject.AddComponent<AudioSource>();
+		var jogador = Cenas.Novo<CharacterController>("Player", "Player");
+		jogador.transform.position = new Vector3(0, 0, 6);
+		return jogador;
+	}
+
 	/// <summary>Steps until the condition holds, for at most some seconds; tells whether it holds.</summary>
 	protected static bool Ate(System.Func<bool> condicao, float segundos)
 	{

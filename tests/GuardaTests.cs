@@ -10,9 +10,7 @@ public class GuardaTests : Teste
 
 	public GuardaTests()
 	{
-		Cenas.Novo<DadosIngame>("DadosIngame").gameObject.AddComponent<AudioSource>();
-		jogador = Cenas.Novo<CharacterController>("Player", "Player");
-		jogador.transform.position = new Vector3(0, 0, 6);
+		jogador = Corredor();
 		guarda = Cenas.Novo<AI_Guardinha>("Guarda");
 		guarda.gameObject.AddComponent<Animation>();
 		guarda.modelo = guarda.gameObject.AddComponent<Renderer>();

@@ -9,9 +9,7 @@ public class InimigoTests : Teste
 
 	public InimigoTests()
 	{
-		Cenas.Novo<DadosIngame>("DadosIngame").gameObject.AddComponent<AudioSource>();
-		jogador = Cenas.Novo<CharacterController>("Player", "Player");
-		jogador.transform.position = new Vector3(0, 0, 6);
+		jogador = Corredor();
 		zona = Cenas.Novo<AreaPerigo>("Zona");
 		cao = Cenas.Novo<AI_Inimigo>("Cachorro");
 		cao.transform.parent = zona.transform;
