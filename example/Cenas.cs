@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The host's part: builds in code the scenes that Unity would load (menu, selecaoFases, FASE_1 to
-/// FASE_10), with the objects, names, tags and field values the scripts read, and blank placeholders for
+/// The host's part: builds in code the scenes that Unity would load (menu, selecaoFases, creditos,
+/// tutorial, FASE_1 to FASE_10 and Final), with the objects, names, tags and field values the scripts read, and blank placeholders for
 /// the art.
 /// </summary>
 public static class Cenas
@@ -11,6 +11,9 @@ public static class Cenas
 	{
 		Engine.scenes["menu"] = () => Menu();
 		Engine.scenes["selecaoFases"] = () => SelecaoFases();
+		Engine.scenes["creditos"] = Creditos;
+		Engine.scenes["tutorial"] = Tutorial;
+		Engine.scenes["Final"] = Final;
 		for (int n = 1; n <= 10; n++)
 		{
 			int fase = n;
@@ -123,6 +126,50 @@ public static class Cenas
 		s.botaoPopup_cancel = new Rect(210, 410, 48, 48);
 		s.areaTitulo = new Rect(40, 100, 240, 30);
 		return s;
+	}
+
+	static void Creditos()
+	{
+		Loading();
+		var c = Novo<Creditos>("Creditos");
+		c.gameObject.AddComponent<AudioSource>();
+		c.titulo = Titulo();
+		c.imagem = Novo<GUITexture>("Imagem");
+		c.creditosEN = Tex("creditos_EN", 320, 480);
+		c.creditosPT = Tex("creditos_PT", 320, 480);
+		c.botao = new[] { new Creditos.CustomBotao() };
+		c.botao[0].finalRect = new Rect(10, 420, 52, 52);
+		c.botao[0].sfx = new AudioClip("click");
+	}
+
+	static void Tutorial()
+	{
+		Loading();
+		var t = Novo<TutorialNew>("Tutorial");
+		t.gameObject.AddComponent<AudioSource>();
+		t.slides = new GameObject("Slides");
+		for (int i = 0; i < 3; i++) new GameObject("Slide" + i).transform.parent = t.slides.transform;
+		var rects = new[] { new Rect(120, 420, 80, 40), new Rect(0, 0, 0, 0), new Rect(250, 200, 60, 60), new Rect(10, 200, 60, 60) };
+		t.botao = new TutorialNew.CustomBotao[rects.Length];
+		for (int i = 0; i < rects.Length; i++)
+		{
+			t.botao[i] = new TutorialNew.CustomBotao();
+			t.botao[i].finalRect = rects[i];
+			t.botao[i].tempo = 0.3f;
+			t.botao[i].sfx = new AudioClip("click");
+		}
+		var tela = Novo<GUITexture>("Tela").gameObject.AddComponent<TrocarTexturaTutorial>();
+		tela.tela_EN = Tex("tela_EN", 320, 480);
+		tela.tela_PT = Tex("tela_PT", 320, 480);
+	}
+
+	static void Final()
+	{
+		Loading();
+		var s = Novo<SlideShow>("SlideShow");
+		s.botaoSkip = new Rect(220, 420, 80, 40);
+		s.labelBotaoSkip = "SKIP";
+		s.loadCena = "menu";
 	}
 
 	public static CronometroHUD Relogio()

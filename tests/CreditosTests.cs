@@ -9,17 +9,13 @@ public class CreditosTests : Teste
 	public void Credits_title_and_image_follow_the_language_and_back_loads_the_menu(int lingua, string titulo, string imagem)
 	{
 		DadosIngame.lingua = lingua;
-		Cenas.Loading();
-		var c = Cenas.Novo<Creditos>("Creditos");
-		c.gameObject.AddComponent<AudioSource>();
-		c.titulo = Cenas.Novo<GUIText>("Titulo");
-		c.imagem = Cenas.Novo<GUITexture>("Imagem");
-		c.creditosEN = Cenas.Tex("creditos_EN");
-		c.creditosPT = Cenas.Tex("creditos_PT");
-		c.botao = new[] { new Creditos.CustomBotao { finalRect = new Rect(10, 420, 52, 52) } };
+		Carregar("menu");
 		Engine.Run(1.5f);
+		Clicar(Achar<Menu>().botao[2].finalRect);
+		Engine.Run(2);
+		Creditos c = Achar<Creditos>();
 		Assert.Contains(titulo, Textos());
-		Assert.Equal(imagem, c.imagem.texture.name);
+		Assert.NotNull(Desenho(imagem));
 
 		Clicar(c.botao[0].finalRect);
 		Engine.Run(0.6f);

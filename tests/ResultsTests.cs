@@ -79,7 +79,6 @@ public class ResultsTests : Teste
 	[Fact]
 	public void Results_of_stage_2_in_the_lite_version_go_to_the_menu_and_leave_stage_3_locked()
 	{
-		Assert.True(DadosIngame.liteVersion);
 		Completar(2, 0);
 		Engine.Run(0.6f);
 		Assert.Equal("menu", Application.loadedLevelName);

@@ -79,11 +79,15 @@ public class RuaTests : Teste
 		float giro = Random.Range(0, 360), r = Random.Range(0, 1f), g = Random.Range(0, 1f), b = Random.Range(0, 1f);
 		Random.seed = 7;
 		var gira = Cenas.Novo<TurnAround>("Poste");
-		var cor = Cenas.Novo<Renderer>("Carro");
-		cor.gameObject.AddComponent<RandomColor>();
+		GameObject carro = Engine.Prefab("Carro");
+		carro.AddComponent<Renderer>();
+		carro.AddComponent<RandomColor>();
+		Renderer cor = ((GameObject)Object.Instantiate(carro)).renderer, outra = ((GameObject)Object.Instantiate(carro)).renderer;
 		Engine.Step();
 		Assert.Equal(giro, gira.transform.eulerAngles.y, 2);
 		Assert.Equal(new Color(r, g, b), cor.material.color);
+		Assert.NotEqual(cor.material.color, outra.material.color);
+		Assert.Equal(new Color(), carro.renderer.material.color);
 
 		var oculto = Cenas.Novo<Renderer>("Oculto");
 		oculto.gameObject.AddComponent<MeshFilter>();

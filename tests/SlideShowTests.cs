@@ -7,16 +7,12 @@ public class SlideShowTests : Teste
 	[Fact]
 	public void SlideShow_skip_button_pulses_and_loads_its_scene_once()
 	{
-		Cenas.Loading();
-		var s = Cenas.Novo<SlideShow>("SlideShow");
-		s.botaoSkip = new Rect(220, 420, 80, 40);
-		s.labelBotaoSkip = "SKIP";
-		s.loadCena = "menu";
+		Carregar("Final");
 		Engine.Run(1);
 		float[] alfas = Enumerable.Range(0, 50).Select(i => { Engine.Step(); return Engine.screen.First(x => x.text == "SKIP").color.a; }).ToArray();
 		Assert.True(alfas.Min() < 1 && alfas.Max() > 2);
 
-		Clicar(s.botaoSkip);
+		Clicar(Achar<SlideShow>().botaoSkip);
 		Engine.Step();
 		Assert.DoesNotContain("SKIP", Textos());
 		Engine.Run(0.6f);

@@ -1,25 +1,8 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class TutorialTests : Teste
 {
-	static TutorialNew Cena()
-	{
-		Cenas.Loading();
-		var t = Cenas.Novo<TutorialNew>("Tutorial");
-		t.gameObject.AddComponent<AudioSource>();
-		t.slides = new GameObject("Slides");
-		for (int i = 0; i < 3; i++) new GameObject("Slide" + i).transform.parent = t.slides.transform;
-		Rect[] r = { new Rect(120, 420, 80, 40), new Rect(0, 0, 0, 0), new Rect(250, 200, 60, 60), new Rect(10, 200, 60, 60) };
-		t.botao = r.Select(x => new TutorialNew.CustomBotao { finalRect = x, tempo = 0.3f }).ToArray();
-		var tela = Cenas.Novo<GUITexture>("Tela").gameObject.AddComponent<TrocarTexturaTutorial>();
-		tela.tela_EN = Cenas.Tex("tela_EN");
-		tela.tela_PT = Cenas.Tex("tela_PT");
-		Engine.Run(1);
-		return t;
-	}
-
 	/// <summary>Clicks, then waits out the button's bounce.</summary>
 	static void Tocar(Rect r)
 	{
@@ -27,10 +10,25 @@ public class TutorialTests : Teste
 		Engine.Run(1);
 	}
 
+	static void Arrastar(float deX, float deY, float paraX, float paraY)
+	{
+		Engine.MouseDown(deX, deY);
+		Engine.Step();
+		Engine.MouseUp(paraX, paraY);
+		Engine.Step();
+	}
+
 	[Fact]
 	public void Tutorial_buttons_move_one_slide_within_the_first_and_last_and_play_loads_level_selection()
 	{
-		TutorialNew t = Cena();
+		Carregar("selecaoFases");
+		Engine.Run(1);
+		SelecaoFases s = Achar<SelecaoFases>();
+		Vector2 linha = Cenas.Linha(s, 0);
+		Engine.Click(linha.x, linha.y);
+		Clicar(s.botaoPopup_ok);
+		Engine.Run(2);
+		TutorialNew t = Achar<TutorialNew>();
 		Assert.NotNull(Desenho("tela_EN"));
 		Tocar(t.botao[3].finalRect);
 		Assert.Equal(0, t.slideAtual);
@@ -46,29 +44,32 @@ public class TutorialTests : Teste
 	}
 
 	[Fact]
-	public void Tutorial_swipes_move_one_slide_within_the_first_and_last()
+	public void Tutorial_swipes_move_one_slide_within_the_first_and_last_and_press_no_button()
 	{
 		DadosIngame.lingua = 1;
-		TutorialNew t = Cena();
+		Carregar("tutorial");
+		Engine.Run(1);
+		TutorialNew t = Achar<TutorialNew>();
 		Assert.NotNull(Desenho("tela_PT"));
-		void Arrastar(float de, float para)
-		{
-			Engine.MouseDown(de, 100);
-			Engine.Step();
-			Engine.MouseUp(para, 100);
-			Engine.Step();
-		}
-		Arrastar(100, 250);
+		Arrastar(100, 100, 250, 100);
 		Assert.Equal(0, t.slideAtual);
-		Arrastar(250, 100);
-		Arrastar(250, 200);
+		Arrastar(250, 100, 100, 100);
+		Arrastar(250, 100, 200, 100);
 		Assert.Equal(1, t.slideAtual);
-		Arrastar(250, 100);
-		Arrastar(250, 100);
+		Vector2 proximo = Cenas.Centro(t.botao[2].finalRect), anterior = Cenas.Centro(t.botao[3].finalRect);
+		Arrastar(proximo.x, proximo.y, anterior.x, anterior.y);
 		Assert.Equal(2, t.slideAtual);
-		Arrastar(100, 250);
+		Arrastar(250, 100, 100, 100);
+		Assert.Equal(2, t.slideAtual);
+		Vector2 jogar = Cenas.Centro(t.botao[0].finalRect);
+		Arrastar(100, 100, jogar.x, jogar.y);
 		Assert.Equal(1, t.slideAtual);
+		Engine.Run(0.6f);
+		Assert.Equal("tutorial", Application.loadedLevelName);
+
+		Clicar(t.botao[2].finalRect);
 		Engine.Run(2.1f);
-		Assert.Equal(-1, t.slides.transform.position.x, 3);
+		Assert.Equal(2, t.slideAtual);
+		Assert.Equal(-2, t.slides.transform.position.x, 3);
 	}
 }

@@ -67,8 +67,8 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip clip, float volumeScale = 1) { if (clip) Engine.sounds.Add(clip.name); }
 	}
 
-	public enum PlayMode { StopSameLayer, StopAll }
-	public enum AnimationPlayMode { Stop, Queue, Mix }
+	public enum PlayMode { StopAll }
+	public enum AnimationPlayMode { Mix }
 
 	public class AnimationState
 	{
@@ -182,5 +182,5 @@ namespace UnityEngine
 		}
 	}
 
-	public enum Space { World, Self }
+	public enum Space { World }
 }

@@ -14,7 +14,8 @@ namespace UnityEngine
 
 		public static void Label(Rect position, string text, GUIStyle style) { Engine.Mostrar("Label", text, position, style.normal.background); }
 
-		// True on the step the mouse button comes up inside it, for the first such control only.
+		// True on the step the mouse button comes up inside it, for the first such control only, when the
+		// press began inside it too.
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
 			Engine.Mostrar("Button", text, position, style.normal.background);
@@ -23,7 +24,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		// True on each step the mouse button is held down inside it.
+		// True on each step the mouse button is held down inside it, after a press that began inside it.
 		public static bool RepeatButton(Rect position, string text, GUIStyle style)
 		{
 			Engine.Mostrar("RepeatButton", text, position, style.normal.background);
@@ -35,7 +36,11 @@ namespace UnityEngine
 			Engine.Mostrar("DrawTexture", null, position, image);
 		}
 
-		static bool Dentro(Rect r) { return r.Contains(matrix.inverse.MultiplyPoint(Engine.mouse)); }
+		static bool Dentro(Rect r)
+		{
+			Matrix4x4 m = matrix.inverse;
+			return r.Contains(m.MultiplyPoint(Engine.mouse)) && r.Contains(m.MultiplyPoint(Engine.mousePressao));
+		}
 	}
 
 	public static class GUIUtility
@@ -65,5 +70,5 @@ namespace UnityEngine
 		public Texture2D background;
 	}
 
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum ScaleMode { StretchToFill }
 }

@@ -101,6 +101,11 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 
+		public Component[] GetComponents(Type t)
+		{
+			return componentes.FindAll(c => c && t.IsInstanceOfType(c)).ToArray();
+		}
+
 		public Component GetComponentInChildren(Type t)
 		{
 			Component c = GetComponent(t);
@@ -168,6 +173,7 @@ namespace UnityEngine
 				Component n = k.Clonar();
 				n.go = c;
 				n.acordado = n.iniciado = false;
+				if (n is Renderer) ((Renderer)n).material = new Material { color = ((Renderer)k).material.color };
 				c.componentes.Add(n);
 				Engine.componentes.Add(n);
 				mapa[k] = n;
@@ -193,8 +199,8 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
-		public override string name { get { return go.name; } set { go.name = value; } }
+		public string tag { get { return go.tag; } }
+		public override string name { get { return go.name; } }
 		public Renderer renderer { get { return go.renderer; } }
 		public AudioSource audio { get { return go.audio; } }
 		public Animation animation { get { return go.animation; } }
@@ -204,7 +210,6 @@ namespace UnityEngine
 
 		public Component GetComponent(Type t) { return go.GetComponent(t); }
 		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
-		public Component GetComponentInChildren(Type t) { return go.GetComponentInChildren(t); }
 		public void SendMessage(string methodName, object value = null) { go.SendMessage(methodName, value); }
 
 		internal override void Matar()
@@ -272,7 +277,7 @@ namespace UnityEngine
 		public void Rotate(Vector3 eulerAngles, Space relativeTo)
 		{
 			Quaternion q = Quaternion.Euler(eulerAngles.x, eulerAngles.y, eulerAngles.z);
-			rotation = relativeTo == Space.World ? q * rotation : rotation * q;
+			rotation = q * rotation;
 		}
 
 		internal override void Matar()

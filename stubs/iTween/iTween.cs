@@ -1,6 +1,7 @@
 // Replacement for the iTween tween library (outside code that no registry serves), written from its calls
 // in the game's scripts. Each tween is an iTween component on its target, advanced in Update by
-// Time.deltaTime and destroyed when done; tweens on one object run side by side.
+// Time.deltaTime and destroyed when done. Value tweens on one object run side by side; a new move, rotate
+// or scale tween stops the running one of the same kind on that object.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -32,6 +33,13 @@ public class iTween : MonoBehaviour
 
 	static void Criar(GameObject alvo, string tipo, Hashtable args)
 	{
+		if (tipo != "value")
+			foreach (iTween velho in alvo.GetComponents(typeof(iTween)))
+				if (velho.tipo == tipo)
+				{
+					velho.enabled = false;
+					Destroy(velho);
+				}
 		var t = (iTween)alvo.AddComponent(typeof(iTween));
 		t.tipo = tipo;
 		t.args = args;
