@@ -205,7 +205,8 @@ public class HUD : MonoBehaviour {
 		
 		
 		// CRONOMETRO//ENERGIA
-		if (!BDLocal.stopped && !BDLocal.faseCompleta && !BDLocal.gameover)
+		// Once a frame: OnGUI also runs for each input event.
+		if (Event.current.type == EventType.Repaint && !BDLocal.stopped && !BDLocal.faseCompleta && !BDLocal.gameover)
 		{
 			// TEMPO para FIM DA FASE
 			BDLocal.tempo += (1f * Time.deltaTime);

@@ -27,10 +27,17 @@ public class HudTests : Teste
 		d.dificuldade = 2;
 		Engine.Run(1);
 		Assert.Equal(48, c.relogio.porcentagem, 1);
+		// A key pressed each frame sends OnGUI a key event besides the repaint.
+		for (int i = 0; i < 60; i++)
+		{
+			Engine.Press(KeyCode.W);
+			Engine.Step();
+		}
+		Assert.Equal(46, c.relogio.porcentagem, 1);
 		d.extraTime = 30;
 		Engine.Step();
 		Engine.Step();
-		Assert.Equal(78, c.relogio.porcentagem, 0);
+		Assert.Equal(76, c.relogio.porcentagem, 0);
 		Assert.Equal(0, d.extraTime);
 		d.extraTime = 30;
 		Engine.Step();

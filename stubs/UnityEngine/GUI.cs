@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine (the host engine, not rebuilt): the immediate-mode GUI. Nothing is
-// rendered; each control is recorded in Engine.screen, and hit tests undo GUI.matrix.
+// rendered; each control is recorded in Engine.screen when OnGUI repaints, and hit tests undo GUI.matrix.
 using System;
 
 namespace UnityEngine
@@ -14,21 +14,22 @@ namespace UnityEngine
 
 		public static void Label(Rect position, string text, GUIStyle style) { Engine.Mostrar("Label", text, position, style.normal.background); }
 
-		// True on the step the mouse button comes up inside it, for the first such control only, when the
-		// press began inside it too.
+		// True on the event of the mouse button coming up inside it, for the first such control only, when
+		// the press began inside it too.
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
 			Engine.Mostrar("Button", text, position, style.normal.background);
-			if (usado || !Input.GetMouseButtonUp(0) || !Dentro(position)) return false;
+			if (usado || Event.current.type != EventType.MouseUp || !Dentro(position)) return false;
 			usado = true;
 			return true;
 		}
 
-		// True on each step the mouse button is held down inside it, after a press that began inside it.
+		// True on each repaint while the mouse button is held down inside it, after a press that began
+		// inside it.
 		public static bool RepeatButton(Rect position, string text, GUIStyle style)
 		{
 			Engine.Mostrar("RepeatButton", text, position, style.normal.background);
-			return Engine.mousePreso && Dentro(position);
+			return Event.current.type == EventType.Repaint && Engine.mousePreso && Dentro(position);
 		}
 
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode = ScaleMode.StretchToFill, bool alphaBlend = true)
@@ -42,6 +43,15 @@ namespace UnityEngine
 			return r.Contains(m.MultiplyPoint(Engine.mouse)) && r.Contains(m.MultiplyPoint(Engine.mousePressao));
 		}
 	}
+
+	// The GUI event that OnGUI is handling.
+	public class Event
+	{
+		public static Event current { get; internal set; }
+		public EventType type;
+	}
+
+	public enum EventType { MouseDown, MouseUp, KeyDown, Repaint }
 
 	public static class GUIUtility
 	{
