@@ -76,11 +76,9 @@ public class AI_Inimigo : MonoBehaviour
 		}
 		if (statusMovimento == "Correndo" || statusMovimento == "Atacando")
 		{
-			// Uses local rotation against a world-space direction, so this matches world facing
-			// only while the parent is not rotated.
-			base.transform.localRotation = Quaternion.Slerp(base.transform.localRotation, Quaternion.LookRotation(direcaoAlvo - base.transform.position), velocidadeGirar * Time.deltaTime);
+			base.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.LookRotation(direcaoAlvo - base.transform.position), velocidadeGirar * Time.deltaTime);
 			// Drops X and Z so the turn stays on the vertical axis.
-			base.transform.localRotation = new Quaternion(0f, base.transform.localRotation.y, 0f, base.transform.localRotation.w);
+			base.transform.rotation = new Quaternion(0f, base.transform.rotation.y, 0f, base.transform.rotation.w);
 		}
 		ChangeAnimation();
 		SoundUpdate();

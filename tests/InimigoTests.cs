@@ -54,6 +54,14 @@ public class InimigoTests : Teste
 	}
 
 	[Fact]
+	public void Enemy_in_a_turned_zone_runs_toward_the_runner()
+	{
+		zona.transform.rotation = Quaternion.Euler(0, 90, 0);
+		zona.SendMessage("OnTriggerEnter", jogador);
+		Assert.True(Ate(() => cao.statusMovimento == "Atacando", 8));
+	}
+
+	[Fact]
 	public void Enemy_idles_once_the_stage_ends()
 	{
 		zona.SendMessage("OnTriggerEnter", jogador);
