@@ -51,7 +51,7 @@ public class loading : MonoBehaviour
 		GUI.color = new Color(GUI.color.r,GUI.color.g,GUI.color.b , alpha);
 		// Negative depth draws this above the other OnGUI scripts.
 		GUI.depth = -1;
-		GUI.DrawTexture(new Rect(0,0,guiLoading.width,guiLoading.height),guiLoading, ScaleMode.StretchToFill, true);
+		GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),guiLoading, ScaleMode.StretchToFill, true);
 	}
 
 	void carregarCena(string cena)
