@@ -494,6 +494,6 @@ public class HUD : MonoBehaviour {
     {
       // Whole minutes and the seconds remainder. For example, 125.4 gives "02:05".
       float miliSeconds = Mathf.Repeat (t, 60);
-      return ((int) (t / 60)).ToString ("00") + ":" + miliSeconds.ToString ("00");
+      return ((int) (t / 60)).ToString ("00") + ":" + ((int) miliSeconds).ToString ("00");
     }
 }

@@ -547,9 +547,10 @@ public class PlayerControl : MonoBehaviour {
 	}
 	
 	void OnTriggerExit(Collider obj){
-		// Leaving any trigger clears the flag before the guard, so a later Grudar entry reparents
+		// Leaving Grudar clears the flag before the guard, so a later Grudar entry reparents
 		// again.
-		activated = false;
+		if(obj.gameObject.tag == "Grudar")
+			activated = false;
 		
 		if(BDLocal.stopped || BDLocal.faseCompleta || BDLocal.gameover || BDLocal.respawn){
 			return;
