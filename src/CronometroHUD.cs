@@ -34,7 +34,7 @@ public class CronometroHUD : MonoBehaviour
         if (!ativo) return;
         Vector2 posicao = new Vector2(clockRect.x + clockRect.width / 2 - 1, clockRect.y + clockRect.height / 2);
 
-        Matrix4x4 b = GUI.matrix;
+        Matrix4x4 matrizOriginal = GUI.matrix;
 
         // cronometro is a class, so this is the same object as relogio, not a copy.
         skinRelogio = relogio;
@@ -69,7 +69,7 @@ public class CronometroHUD : MonoBehaviour
             GUIUtility.RotateAroundPivot(-dir - 180, posicao);
             GUI.DrawTexture(clockRect, skinRelogio.fatiaEsq);
             // Restoring the matrix keeps the rotation to the slice alone.
-            GUI.matrix = b;
+            GUI.matrix = matrizOriginal;
             GUI.color = Color.white;
             GUI.DrawTexture(clockRect, skinRelogio.mascaraDireita);
         }
@@ -78,7 +78,7 @@ public class CronometroHUD : MonoBehaviour
             GUI.color = Cor;
             GUIUtility.RotateAroundPivot(-dir, posicao);
             GUI.DrawTexture(clockRect, skinRelogio.fatiaDir);
-            GUI.matrix = b;
+            GUI.matrix = matrizOriginal;
             GUI.DrawTexture(clockRect, skinRelogio.fatiaEsq);
         }
 

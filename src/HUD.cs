@@ -64,7 +64,7 @@ public class HUD : MonoBehaviour {
 	private float angulo;
 	private float countBotJump;
 	// celular
-	private int totalCeulares;
+	private int totalCelulares;
 	// Game Over
 	public AudioClip SFX_derrota;
 	public AudioClip SFX_vitoria;
@@ -108,7 +108,7 @@ public class HUD : MonoBehaviour {
 		GameObject[] cel;
 		cel = GameObject.FindGameObjectsWithTag ("celular");
 		// Counted once at Awake and used as the total in the pickup label.
-		totalCeulares = cel.Length;
+		totalCelulares = cel.Length;
 		
 		// RECEBE SCRIPT
 		telaLoading = (loading)GameObject.Find ("[LOADING]").GetComponent (typeof (loading));
@@ -243,7 +243,7 @@ public class HUD : MonoBehaviour {
 		// LEVEL - Label: 64 x 41
 		GUI.Label (areaFase, "LEVEL: " + BDLocal.IDFase, labelLevelStyle);
 		
-		GUI.Label (new Rect (183f, 23f, 64f, 41f), BDLocal.celulares + "/" + totalCeulares, labelLevelStyle);
+		GUI.Label (new Rect (183f, 23f, 64f, 41f), BDLocal.celulares + "/" + totalCelulares, labelLevelStyle);
 		
 		//----------------------------
 		// BOTOES GUI
@@ -493,7 +493,7 @@ public class HUD : MonoBehaviour {
     public static string FormatTime (float t)
     {
       // Whole minutes and the seconds remainder. For example, 125.4 gives "02:05".
-      float miliSeconds = Mathf.Repeat (t, 60);
-      return ((int) (t / 60)).ToString ("00") + ":" + ((int) miliSeconds).ToString ("00");
+      float seconds = Mathf.Repeat (t, 60);
+      return ((int) (t / 60)).ToString ("00") + ":" + ((int) seconds).ToString ("00");
     }
 }
