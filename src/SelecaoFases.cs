@@ -125,9 +125,9 @@ public class SelecaoFases : MonoBehaviour
 		// name exists yet; otherwise returning to the menu would stack players.
 		if (!GameObject.Find("[BGM-forever]"))
 		{
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(BGM);
-			gameObject.name = "[BGM-forever]";
-			UnityEngine.Object.DontDestroyOnLoad(gameObject);
+			GameObject _BGM = (GameObject)Instantiate(BGM);
+			_BGM.name = "[BGM-forever]";
+			DontDestroyOnLoad(_BGM);
 		}
 		// Must run before the unlock flags below, which would otherwise be overwritten by saved
 		// values.
@@ -178,7 +178,7 @@ public class SelecaoFases : MonoBehaviour
 		// shows every later stage locked and empty.
 		for (int i = 1; i < botoesSelecao.Length; i++)
 		{
-			botoesSelecao[i].habilitada = !(PlayerPrefs.GetInt("fase_" + i, 0) == 0);
+			botoesSelecao[i].habilitada = PlayerPrefs.GetInt("fase_" + i, 0) != 0;
 			botoesSelecao[i].celulares = PlayerPrefs.GetInt("fase_" + i + "_celulares", 0);
 			botoesSelecao[i].totalCel = PlayerPrefs.GetInt("fase_" + i + "_totalCelulares", 0);
 			botoesSelecao[i].chave = PlayerPrefs.GetInt("fase_" + i + "_chave", 0);
@@ -226,15 +226,15 @@ public class SelecaoFases : MonoBehaviour
 					// Locked stages get a faint tick (alpha 0.12); the tick sits 24 pixels left of
 					// the label.
 					GUI.color = new Color(0.5f, 0.5f, 0.5f, 0.12f);
-					GUI.DrawTexture(new Rect(botoesSelecao[0].posicao.x + (float)i * deslocX - 24f, botoesSelecao[0].posicao.y + (float)i * deslocY, ticadoOff.width, ticadoOff.height), ticadoOff);
+					GUI.DrawTexture(new Rect(botoesSelecao[0].posicao.x + i * deslocX - 24f, botoesSelecao[0].posicao.y + i * deslocY, ticadoOff.width, ticadoOff.height), ticadoOff);
 				}
 				else
 				{
 					GUI.color = Color.white;
-					GUI.DrawTexture(new Rect(botoesSelecao[0].posicao.x + (float)i * deslocX - 24f, botoesSelecao[0].posicao.y + (float)i * deslocY, ticadoOn.width, ticadoOn.height), ticadoOn);
+					GUI.DrawTexture(new Rect(botoesSelecao[0].posicao.x + i * deslocX - 24f, botoesSelecao[0].posicao.y + i * deslocY, ticadoOn.width, ticadoOn.height), ticadoOn);
 				}
 			}
-			GUI.Label(new Rect(botoesSelecao[0].posicao.x + (float)i * deslocX, botoesSelecao[0].posicao.y + (float)i * deslocY, botoesSelecao[i].posicao.width, botoesSelecao[i].posicao.height), botoesSelecao[i].nomesFases, botoesSelecao[i].estilo);
+			GUI.Label(new Rect(botoesSelecao[0].posicao.x + i * deslocX, botoesSelecao[0].posicao.y + i * deslocY, botoesSelecao[i].posicao.width, botoesSelecao[i].posicao.height), botoesSelecao[i].nomesFases, botoesSelecao[i].estilo);
 		}
 		GUI.color = Color.white;
 		if (popupAtivo == 0)
@@ -249,11 +249,11 @@ public class SelecaoFases : MonoBehaviour
 				}
 				if (botoesSelecao[j].estrela >= 1)
 				{
-					GUI.DrawTexture(new Rect(botoesSelecao[0].posicao.x + (float)j * deslocX - 64f, botoesSelecao[0].posicao.y + (float)j * deslocY, texStar[0].width, texStar[0].height), texStar[botoesSelecao[j].estrela - 1]);
+					GUI.DrawTexture(new Rect(botoesSelecao[0].posicao.x + j * deslocX - 64f, botoesSelecao[0].posicao.y + j * deslocY, texStar[0].width, texStar[0].height), texStar[botoesSelecao[j].estrela - 1]);
 				}
 				// Every hit area uses row 0's style; the row's own style is only for the label
 				// drawn above.
-				if (GUI.RepeatButton(new Rect(botoesSelecao[0].posicao.x + (float)j * deslocX, botoesSelecao[0].posicao.y - 2f + (float)j * deslocY, botoesSelecao[j].posicao.width, botoesSelecao[j].posicao.height + 6f), string.Empty, botoesSelecao[0].estilo))
+				if (GUI.RepeatButton(new Rect(botoesSelecao[0].posicao.x + j * deslocX, botoesSelecao[0].posicao.y - 2f + j * deslocY, botoesSelecao[j].posicao.width, botoesSelecao[j].posicao.height + 6f), string.Empty, botoesSelecao[0].estilo))
 				{
 					faseEscolhida = j;
 					base.audio.PlayOneShot(sfxClick);
@@ -287,7 +287,7 @@ public class SelecaoFases : MonoBehaviour
 			else
 			{
 				// Post-it index is the raw star count, so 0 stars picks texStarPostit[0].
-				GUI.DrawTexture(new Rect((posicaoScore.x + (float)texStarPostit[1].width) / 2f + 170f, 135f, texStarPostit[1].width, texStarPostit[1].height), texStarPostit[botoesSelecao[faseEscolhida].estrela]);
+				GUI.DrawTexture(new Rect((posicaoScore.x + texStarPostit[1].width) / 2f + 170f, 135f, texStarPostit[1].width, texStarPostit[1].height), texStarPostit[botoesSelecao[faseEscolhida].estrela]);
 				GUI.Label(new Rect(posicaoScore.x, posicaoScore.y + 0f * scoreDeslocamentoY, posicaoScore.width, posicaoScore.height), string.Empty + botoesSelecao[faseEscolhida].celulares + "/" + botoesSelecao[faseEscolhida].totalCel, estiloStats);
 				GUI.Label(new Rect(posicaoScore.x, posicaoScore.y + 1f * scoreDeslocamentoY, posicaoScore.width, posicaoScore.height), string.Empty + botoesSelecao[faseEscolhida].chave, estiloStats);
 				GUI.Label(new Rect(posicaoScore.x, posicaoScore.y + 2f * scoreDeslocamentoY, posicaoScore.width, posicaoScore.height), string.Empty + HUD.FormatTime(botoesSelecao[faseEscolhida].tempo), estiloStats);

@@ -128,16 +128,16 @@ public class TutorialNew : MonoBehaviour
 				// slide is one world unit wide.
 				if (mousePos1.x > Input.mousePosition.x)
 				{
-					if (slideAtual < (float)(slides.transform.childCount - 1))
+					if (slideAtual < slides.transform.childCount - 1)
 					{
 						slideAtual += 1f;
-						iTween.MoveTo(slides, iTween.Hash("position", new Vector3(0f - slideAtual, 0f, 0f), "time", 2, "easetype", iTween.EaseType.easeOutBack));
+						iTween.MoveTo(slides, iTween.Hash("position", new Vector3(-slideAtual, 0f, 0f), "time", 2, "easetype", iTween.EaseType.easeOutBack));
 					}
 				}
 				else if (slideAtual > 0f)
 				{
 					slideAtual -= 1f;
-					iTween.MoveTo(slides, iTween.Hash("position", new Vector3(0f - slideAtual, 0f, 0f), "time", 2, "easetype", iTween.EaseType.easeOutBack));
+					iTween.MoveTo(slides, iTween.Hash("position", new Vector3(-slideAtual, 0f, 0f), "time", 2, "easetype", iTween.EaseType.easeOutBack));
 				}
 			}
 			// Reset so a later release without a fresh press does not measure from the old point.
@@ -147,16 +147,16 @@ public class TutorialNew : MonoBehaviour
 		{
 			animButton(0, new Rect(80f, 0f, -10f, -10f), iTween.EaseType.easeOutBack, 1f, "selecaoFases");
 		}
-		if (slideAtual < (float)(slides.transform.childCount - 1) && GUI.Button(new Rect(botao[2].currentRect.x + vectorAnimX, botao[2].currentRect.y, botao[2].currentRect.width, botao[2].currentRect.height), botao[2].style.name, botao[2].style))
+		if (slideAtual < slides.transform.childCount - 1 && GUI.Button(new Rect(botao[2].currentRect.x + vectorAnimX, botao[2].currentRect.y, botao[2].currentRect.width, botao[2].currentRect.height), botao[2].style.name, botao[2].style))
 		{
 			slideAtual += 1f;
-			iTween.MoveTo(slides, iTween.Hash("position", new Vector3(0f - slideAtual, 0f, 0f), "time", 0.5f, "easetype", iTween.EaseType.easeInBounce));
+			iTween.MoveTo(slides, iTween.Hash("position", new Vector3(-slideAtual, 0f, 0f), "time", 0.5f, "easetype", iTween.EaseType.easeInBounce));
 			animButton(2, new Rect(80f, 0f, -10f, -10f), iTween.EaseType.easeOutBack, 1f, string.Empty);
 		}
 		if (slideAtual > 0f && GUI.Button(new Rect(botao[3].currentRect.x + vectorAnimX, botao[3].currentRect.y, botao[3].currentRect.width, botao[3].currentRect.height), botao[3].style.name, botao[3].style))
 		{
 			slideAtual -= 1f;
-			iTween.MoveTo(slides, iTween.Hash("position", new Vector3(0f - slideAtual, 0f, 0f), "time", 0.5f, "easetype", iTween.EaseType.easeInBounce));
+			iTween.MoveTo(slides, iTween.Hash("position", new Vector3(-slideAtual, 0f, 0f), "time", 0.5f, "easetype", iTween.EaseType.easeInBounce));
 			animButton(3, new Rect(80f, 0f, -10f, -10f), iTween.EaseType.easeOutBack, 1f, string.Empty);
 		}
 		// Wobbles the arrow buttons by up to 5 pixels sideways, about 1.6 cycles per second.
