@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class PassiveCollider : MonoBehaviour
 {
-	public PassiveCollider()
-	{
-	}
-
 	/// <summary>
 	/// This collision callback does nothing.
 	/// </summary>

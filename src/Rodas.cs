@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Rodas : MonoBehaviour {
 	/// <summary>
-	/// Unused by any shown code.
+	/// Not read by any script.
 	/// </summary>
 	private float velocidade = 700;
 }
