@@ -117,7 +117,7 @@ namespace UnityEngine
 		public Component AddComponent(Type t)
 		{
 			foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
-				if (!GetComponent(r.m_Type0)) AddComponent(r.m_Type0);
+				if (!GetComponent(r.tipo)) AddComponent(r.tipo);
 			var c = (Component)Activator.CreateInstance(t, true);
 			c.go = this;
 			componentes.Add(c);
@@ -290,8 +290,8 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponent : Attribute
 	{
-		public Type m_Type0;
-		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
+		internal Type tipo;
+		public RequireComponent(Type requiredComponent) { tipo = requiredComponent; }
 	}
 
 	public class AddComponentMenu : Attribute
